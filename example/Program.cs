@@ -16,8 +16,14 @@ static class Program
     {
         Prefabs();
         Engine.scenes["loading"] = () => Engine.Live(Script<LM>().gameObject);
-        Engine.scenes["cartoon"] = () => { };
-        Engine.scenes["home"] = () => Engine.Live(Script<HM>().gameObject);
+        Engine.scenes["cartoon"] = () => Engine.Live(Script<CM>().gameObject);
+        Engine.scenes["home"] = () =>
+        {
+            var hm = Script<HM>();
+            hm.C = cats;
+            hm.bgmusic = music;
+            Engine.Live(hm.gameObject);
+        };
         Engine.scenes["itemB"] = ItemB;
         Engine.scenes["itemC"] = ItemC;
         Engine.scenes["menu"] = () =>
@@ -43,24 +49,29 @@ static class Program
     static void Do(string[] w)
     {
         if (w.Length == 0) return;
-        var cat = GameObject.FindGameObjectWithTag("CAT");
         var frames = 1;
+        Action input = null;
         switch (w[0])
         {
             case "show": Engine.Show(); break;
-            case "click": Click(w[1], w.Length > 2 ? int.Parse(w[2]) : 0); break;
+            case "click": input = () => Click(w[1], w.Length > 2 ? int.Parse(w[2]) : 0); break;
             case "tap": Input.mouse = true; break;
             case "back": Input.escape = true; break;
-            case "touch": cat?.SendMessage("OnCollisionEnter2D", new Collision2D()); break;
-            case "leave": cat?.SendMessage("OnCollisionExit2D", new Collision2D()); break;
+            case "touch": input = () => Cat()?.SendMessage("OnCollisionEnter2D", new Collision2D()); break;
+            case "leave": input = () => Cat()?.SendMessage("OnCollisionExit2D", new Collision2D()); break;
             case "hit":
                 var o = new GameObject(w[1]) { tag = w[1] };
-                cat?.BroadcastMessage("OnTriggerEnter2D", o.AddComponent<Collider2D>());
+                input = () => Cat()?.BroadcastMessage("OnTriggerEnter2D", o.AddComponent<Collider2D>());
                 break;
             case "wait": frames = Math.Max(1, (int)Math.Round(double.Parse(w[1], CultureInfo.InvariantCulture) * 60)); break;
             default: Console.WriteLine("unknown command " + w[0]); break;
         }
-        for (var i = 0; i < frames && !Engine.quit; i++) Engine.Frame();
+        for (var i = 0; i < frames && !Engine.quit; i++, input = null) Engine.Frame(input);
+    }
+
+    static GameObject Cat()
+    {
+        return GameObject.FindGameObjectWithTag("CAT");
     }
 
     // A button: the public method of that name on the scene's script.
@@ -150,6 +161,7 @@ static class Program
         im.bgpf1 = Enumerable.Range(1, 5).Select(i => Plain("backdrop" + i)).ToArray();
         im.catpf = Enumerable.Range(0, 7).Select(i => Plain("icat" + i)).ToArray();
         im.cmpf = Enumerable.Range(0, 7).Select(i => Plain("cm" + i)).ToArray();
+        foreach (var g in im.catpf.Concat(im.cmpf)) g.AddComponent<ICMcatCtrl>();
         im.flypf = Plain("fly");
         im.shadowPrefab = Plain("shadow");
         im.shadowPrefab.AddComponent<effectCtrl>();

@@ -114,13 +114,15 @@ namespace UnityEngine
             }
         }
 
-        public static void Frame()
+        // The host's input (contacts, button presses) comes after the physics step, before Update.
+        public static void Frame(Action input)
         {
             frame++;
             Time.time += Time.deltaTime;
             Starts();
             if (Time.timeScale > 0) Each("FixedUpdate");
             Starts();
+            input?.Invoke();
             Each("Update");
             foreach (var c in cos.ToList())
             {

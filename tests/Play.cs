@@ -20,4 +20,10 @@ public class Play
         p.WaitForExit();
         return o;
     }
+
+    // What the last show printed.
+    public static string Last(string o)
+    {
+        return o.Substring(o.LastIndexOf("scene "));
+    }
 }
