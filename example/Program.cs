@@ -39,7 +39,10 @@ static class Program
             var hd = new GameObject("obstacle") { tag = "HD" };
             hd.AddComponent<hdCtrl>();
             hd.transform.position = new Vector3(-1.5f, 4, 0);
-            Engine.Live(Script<GM>().gameObject, hd);
+            var gm = Script<GM>();
+            gm.collgpf = Plain("collg");
+            gm.collgpf.AddComponent<collgCtl>();
+            Engine.Live(gm.gameObject, hd);
         };
         Engine.Load("loading");
         string line;

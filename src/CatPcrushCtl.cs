@@ -53,11 +53,13 @@ public class CatPcrushCtl : MonoBehaviour
             if (pp > 8)
             {
                 p = Instantiate(NBpf, new Vector2(-1.4f, target.position.y + 1.2f), Quaternion.identity);
+                StartCoroutine(DestroyScore(p));
                 pp = 0;
             }
             else
             {
                 p = Instantiate(ppf[pp], new Vector2(-1.4f, target.position.y + 1.2f), Quaternion.identity);
+                StartCoroutine(DestroyScore(p));
                 pp++;
             }
             GetP.Play();
@@ -69,6 +71,7 @@ public class CatPcrushCtl : MonoBehaviour
             GM.P += 10;
             Destroy(coll.gameObject);
             NB = Instantiate(NBpf, new Vector2(-1.4f, target.position.y + 1.2f), Quaternion.identity);
+            StartCoroutine(DestroyScore(NB));
         }
     }
     IEnumerator DestroyScore(GameObject score)

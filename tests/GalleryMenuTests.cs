@@ -14,6 +14,7 @@ public class GalleryMenuTests
         Assert.Contains("Camera Untagged (-1.587, -1.275) 0° size 4.112", s[2]);
         Assert.Contains("Cntxt2 Untagged (0, 0) 0° \"블루냥\"", s[3]);
         Assert.EndsWith("cm6(Clone) Untagged (0, 0) 0°\nicat6(Clone) Untagged (0, 0) 0°\n", s[3]);
+        Assert.DoesNotContain("icat0", s[3]);
         Assert.EndsWith("cm0(Clone) Untagged (0, 0) 0°\nicat0(Clone) Untagged (0, 0) 0°\n", s[4]);
     }
 
