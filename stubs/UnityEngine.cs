@@ -55,7 +55,6 @@ namespace UnityEngine
             transform = AddComponent<Transform>();
         }
 
-        public GameObject gameObject { get { return this; } }
         public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public void SetActive(bool value) { active = value; }
 
@@ -94,7 +93,6 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
         internal Component Copy() { return (Component)MemberwiseClone(); }
     }
@@ -122,8 +120,8 @@ namespace UnityEngine
         // Only turns about z: the half angle is kept unwrapped, as a product of quaternions keeps it.
         public Quaternion rotation
         {
-            get { return new Quaternion(0, 0, Mathf.Sin(angle * Mathf.PI / 360), Mathf.Cos(angle * Mathf.PI / 360)); }
-            set { angle = Mathf.Atan2(value.z, value.w) * 360 / Mathf.PI; }
+            get { return new Quaternion(0, 0, (float)Math.Sin(angle * Math.PI / 360), (float)Math.Cos(angle * Math.PI / 360)); }
+            set { angle = (float)(Math.Atan2(value.z, value.w) * 360 / Math.PI); }
         }
 
         public Quaternion localRotation { get { return rotation; } }
@@ -198,10 +196,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
-        public static float Sin(float f) { return (float)Math.Sin(f); }
-        public static float Cos(float f) { return (float)Math.Cos(f); }
-        public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Math.Clamp(t, 0f, 1f); }
     }
 
@@ -220,7 +214,7 @@ namespace UnityEngine
     public static class Input
     {
         internal static bool mouse, escape;
-        public static bool GetKeyDown(KeyCode key) { return escape; }
+        public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Escape && escape; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouse; }
     }
 
@@ -300,10 +294,7 @@ namespace UnityEngine
 
     public class Collider2D : Behaviour { }
 
-    public class Collision2D
-    {
-        public GameObject gameObject;
-    }
+    public class Collision2D { }
 }
 
 namespace UnityEngine.UI
