@@ -13,13 +13,13 @@ public class HM : MonoBehaviour
     public static GameObject BGsky, BGcloud, BGforest1, BGforest2, BGground, BGbuilding;
     public GameObject[] C;
     public GameObject bgmusic;
-    Object[] BGrsc;
 
     void Start()
     {
         // MNM's back key comes here with time stopped.
         Time.timeScale = 1;
 
+        Object[] BGrsc = null;
         if (nowBg == 0)
         {
             BGrsc = Resources.LoadAll("bg1");
