@@ -3,7 +3,7 @@ using Xunit;
 public class GalleryMenuTests
 {
     [Fact]
-    public void J7_ArrowsWrapOverSevenAndOneCatStays()
+    public void ArrowsWrapOverSevenAndOneCatStays()
     {
         var o = new Play().Run("back", "click btItemC", "wait 0.2", "show", "click CLbt", "wait 0.2", "show", "click CRbt", "wait 0.2", "show");
         var s = o.Split("scene itemC\n");
@@ -19,7 +19,7 @@ public class GalleryMenuTests
     }
 
     [Fact]
-    public void J8_SwitchesStopMusicAndMuteEffectsAndBackKeyGoesHome()
+    public void SwitchesStopMusicAndMuteEffectsAndBackKeyGoesHome()
     {
         var o = new Play().Run("back", "click btMenu 1", "wait 0.1", "show", "click btme1b1", "wait 0.1", "show",
             "click btme1b1", "click btme1b2", "wait 0.1", "show", "click btme1b2", "back", "click btMenu 1", "wait 1", "show", "click btOK");

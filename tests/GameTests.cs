@@ -14,7 +14,7 @@ public class GameTests
         .Concat(new[] { "wait 0.1", "show", "click Buyitem", "click GetItemOKbt", "show" }).ToArray();
 
     [Fact]
-    public void J9_CatCtrlJumpsTwiceAndTheObstacleEndsTheRun()
+    public void CatCtrlJumpsTwiceAndTheObstacleEndsTheRun()
     {
         var o = new Play().Run("back", "click btGame", "wait 0.5", "show", "touch", "show", "wait 0.3", "show", "tap", "wait 0.1", "show",
             "leave", "tap", "wait 0.1", "show", "tap", "wait 0.1", "show", "touch", "hit HD", "wait 0.1", "show", "wait 0.5", "show");
@@ -34,7 +34,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J9_BoughtCat3CtrlJumpsAThirdTime()
+    public void BoughtCat3CtrlJumpsAThirdTime()
     {
         var o = new Play().Run(new[] { "back" }.Concat(Run(30)).Concat(buyCat8).Concat(new[] { "click btSelect", "wait 0.1",
             "click btGame", "wait 0.1", "touch", "tap", "wait 0.1", "leave", "tap", "wait 0.1", "tap", "wait 0.1", "show" }).ToArray());
@@ -42,7 +42,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J9_RunPointsAddUpAndOnlyABetterBestScoreIsSaved()
+    public void RunPointsAddUpAndOnlyABetterBestScoreIsSaved()
     {
         var p = new Play();
         var o = p.Run(new[] { "back" }.Concat(Run(2)).Concat(Run(1)).Concat(new[] { "click btGame", "touch", "hit HD", "tap", "click btHome",
@@ -54,7 +54,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J10_PickupsAddPointsAndShowPopupsThatGo()
+    public void PickupsAddPointsAndShowPopupsThatGo()
     {
         var o = new Play().Run(new[] { "back", "click btGame" }.Concat(Enumerable.Repeat("hit P", 10))
             .Concat(new[] { "hit B", "show", "wait 0.3", "show", "hit HD", "click btHome", "click btItemB", "wait 0.1", "show" }).ToArray());
@@ -67,7 +67,7 @@ public class GameTests
     }
 
     [Fact]
-    public void J5_BuyingSpendsEarnedPointsAndBothStayAfterRelaunch()
+    public void BuyingSpendsEarnedPointsAndBothStayAfterRelaunch()
     {
         var p = new Play();
         var o = p.Run(new[] { "back" }.Concat(Run(31)).Concat(buyCat8).ToArray());

@@ -4,7 +4,7 @@ using Xunit;
 public class LaunchTests
 {
     [Fact]
-    public void J1_FirstLaunchOpensIntroAfterOneSecondAndBackKeyOpensHome()
+    public void FirstLaunchOpensIntroAfterOneSecondAndBackKeyOpensHome()
     {
         var o = new Play().Run("wait 0.9", "show", "wait 0.2", "show");
         Assert.EndsWith("scene loading\nLM Untagged (0, 0) 0°\nscene cartoon\nscene cartoon\nCM Untagged (0, 0) 0°\n", o);
@@ -12,7 +12,7 @@ public class LaunchTests
     }
 
     [Fact]
-    public void J1_RelaunchAfterIntroGoesHomeWithTheSavedCat()
+    public void RelaunchAfterIntroGoesHomeWithTheSavedCat()
     {
         var p = new Play();
         p.Run("wait 1.1", "click btHome", "click btItemB", "click CbtR", "click btSelect", "wait 0.1");
@@ -23,13 +23,13 @@ public class LaunchTests
     }
 
     [Fact]
-    public void J2_IntroButtonOpensHome()
+    public void IntroButtonOpensHome()
     {
         Assert.EndsWith("scene cartoon\nscene home\n", new Play().Run("wait 1.1", "click btHome"));
     }
 
     [Fact]
-    public void J3_HomeShowsSavedCatLayersAndMusicAndEachButtonOpensItsScene()
+    public void HomeShowsSavedCatLayersAndMusicAndEachButtonOpensItsScene()
     {
         var o = new Play().Run("back", "wait 0.1", "click btItemB", "click btHome", "wait 0.1", "show",
             "click btItemC", "click btHome", "click btMenu 2", "wait 0.1", "show", "click btOK", "click btGame");

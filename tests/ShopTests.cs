@@ -5,7 +5,7 @@ public class ShopTests
     const string enter = "click btItemB";
 
     [Fact]
-    public void J4_CatArrowsWrapOverSixteenAndBackgroundArrowsSwitchMusic()
+    public void CatArrowsWrapOverSixteenAndBackgroundArrowsSwitchMusic()
     {
         var o = new Play().Run("back", enter, "click CbtL", "wait 0.1", "show", "click CbtR", "click CbtR", "click CbtR", "wait 0.1", "show",
             "click btR", "wait 0.1", "show");
@@ -24,7 +24,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J5_TooFewPointsShowsTheShortfall()
+    public void TooFewPointsShowsTheShortfall()
     {
         var o = new Play().Run("back", enter, "click CbtR", "click CbtR", "click Buyitem", "show", "click GetItemFailCLbt", "show");
         var s = o.Split("scene itemB\n");
@@ -33,7 +33,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J6_SelectNeedsOwnedCatAndHomeCancels()
+    public void SelectNeedsOwnedCatAndHomeCancels()
     {
         var o = new Play().Run("back", enter, "click CbtR", "click CbtR", "click btSelect", "show", "click saveItemFail2OKbt", "show",
             "click CbtL", "click btSelect", "wait 0.1", enter, "click CbtL", "click btHome", "wait 0.1", "show");
@@ -46,7 +46,7 @@ public class ShopTests
     }
 
     [Fact]
-    public void J6_BackKeyAsksToQuit()
+    public void BackKeyAsksToQuit()
     {
         var o = new Play().Run("back", enter, "back", "show", "click quitcl", "show", "back", "click quitok", "show");
         var s = o.Split("scene itemB\n");
