@@ -28,7 +28,7 @@ public class IM : MonoBehaviour {
     void Start () {
         Createbg(1);
 
-        fly = (GameObject)Instantiate(flypf, new Vector2(1f, 2.2f), Quaternion.identity);
+        fly = Instantiate(flypf, new Vector2(1f, 2.2f), Quaternion.identity);
 
         MAXcmpf = 7;
         StartCoroutine(CreateC());
@@ -94,11 +94,11 @@ public class IM : MonoBehaviour {
 			switch (bg)
 			{
 				case 1:
-					bg1 = (GameObject)Instantiate(bgpf1[0], new Vector2(-1.5f, 3), Quaternion.identity);
-					bg2 = (GameObject)Instantiate(bgpf1[1], new Vector2(-1.5f, 3), Quaternion.identity);
-					bg3 = (GameObject)Instantiate(bgpf1[2], new Vector2(-1.5f, 3), Quaternion.identity);
-					bg4 = (GameObject)Instantiate(bgpf1[3], new Vector2(-1.5f, 3), Quaternion.identity);
-					bg5 = (GameObject)Instantiate(bgpf1[4], new Vector2(-1.5f, 3), Quaternion.identity);
+					bg1 = Instantiate(bgpf1[0], new Vector2(-1.5f, 3), Quaternion.identity);
+					bg2 = Instantiate(bgpf1[1], new Vector2(-1.5f, 3), Quaternion.identity);
+					bg3 = Instantiate(bgpf1[2], new Vector2(-1.5f, 3), Quaternion.identity);
+					bg4 = Instantiate(bgpf1[3], new Vector2(-1.5f, 3), Quaternion.identity);
+					bg5 = Instantiate(bgpf1[4], new Vector2(-1.5f, 3), Quaternion.identity);
 					break;
 			}
 
